@@ -179,7 +179,11 @@ namespace UnityScrollview
         {
             // The content object needs an Image before the UnityImage factory mounts it, so one is
             // added when it is absent. An existing Image is reused.
-            Image image = controlTemplate.GetComponent<Image>() ?? controlTemplate.AddComponent<Image>();
+            Image image = controlTemplate.GetComponent<Image>();
+            if (image == null)
+            {
+                image = controlTemplate.AddComponent<Image>();
+            }
             var controlFactory = DependencyInjection.Container.ResolveKeyed<IControlFactory>("UnityImage");
             if (controlFactory == null)
             {
