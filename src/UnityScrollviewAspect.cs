@@ -119,9 +119,9 @@ namespace UnityScrollview
         {
             var controlCreator = new UguiScrollViewCreator();
             var result = controlCreator.Create();
-            var insetLabel = Mount(result);
+            var control = Mount(result);
             // Mount always returns a UnityScrollview, so this as-cast does not produce null.
-            return insetLabel as UnityScrollview;
+            return control as UnityScrollview;
         }
 
         public IControl Mount(GameObject controlTemplate)
@@ -144,12 +144,12 @@ namespace UnityScrollview
             var contentGo = controlTemplate.transform.Find("Viewport/Content").gameObject;
             var contentControl = MountContainer(contentGo);
 
-            var horScroraBarTrans = controlTemplate.transform.Find("Scrollbar Horizontal");
+            var horScrollBarTrans = controlTemplate.transform.Find("Scrollbar Horizontal");
             var verScrollBarTrans = controlTemplate.transform.Find("Scrollbar Vertical");
 
             // The ?. means a missing scrollbar child reaches the scrollbar factory as null instead
             // of failing here.
-            var horScroraBarControl = MountScrollbar(horScroraBarTrans?.gameObject);
+            var horScrollBarControl = MountScrollbar(horScrollBarTrans?.gameObject);
             var verScrollBarControl = MountScrollbar(verScrollBarTrans?.gameObject);
 
 
@@ -158,7 +158,7 @@ namespace UnityScrollview
             // This cast throws InvalidCastException if the UnityImage factory returns any other
             // control type.
             control.ContentImageControl = (UnityImage.UnityImage)contentControl;
-            control.HorScrollBarControl = (UnityScrollbar.UnityScrollBar)horScroraBarControl;
+            control.HorScrollBarControl = (UnityScrollbar.UnityScrollBar)horScrollBarControl;
             control.VerScrollBarControl = (UnityScrollbar.UnityScrollBar)verScrollBarControl;
 
             return control;
