@@ -119,9 +119,7 @@ namespace UnityScrollview
         {
             var controlCreator = new UguiScrollViewCreator();
             var result = controlCreator.Create();
-            var control = Mount(result);
-            // Mount always returns a UnityScrollview, so this as-cast does not produce null.
-            return control as UnityScrollview;
+            return Mount(result);
         }
 
         public IControl Mount(GameObject controlTemplate)
@@ -139,7 +137,7 @@ namespace UnityScrollview
             // Find returns null for a missing child and .gameObject then throws, so the template
             // must contain "Viewport" and "Viewport/Content".
             var viewPortGo = controlTemplate.transform.Find("Viewport").gameObject;
-           var viewPortControl = MountImage(viewPortGo);
+            var viewPortControl = MountImage(viewPortGo);
 
             var contentGo = controlTemplate.transform.Find("Viewport/Content").gameObject;
             var contentControl = MountContainer(contentGo);
@@ -179,10 +177,9 @@ namespace UnityScrollview
         {
             // The content object needs an Image before the UnityImage factory mounts it, so one is
             // added when it is absent. An existing Image is reused.
-            Image image = controlTemplate.GetComponent<Image>();
-            if (image == null)
+            if (controlTemplate.GetComponent<Image>() == null)
             {
-                image = controlTemplate.AddComponent<Image>();
+                controlTemplate.AddComponent<Image>();
             }
             var controlFactory = DependencyInjection.Container.ResolveKeyed<IControlFactory>("UnityImage");
             if (controlFactory == null)
